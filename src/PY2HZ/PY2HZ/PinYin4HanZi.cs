@@ -1,4 +1,5 @@
 using MessagePack;
+using MessagePack.Resolvers;
 using Cysharp.Threading.Tasks;
 
 using System;
@@ -31,7 +32,8 @@ namespace PY2HZ
                     {
                         resourceStream.CopyTo(memStream);
                         byte[] data = memStream.ToArray();
-                        datas = MessagePackSerializer.Deserialize<PinYinDatas>(data);
+                        datas = MessagePackSerializer.Deserialize<PinYinDatas>(data, MessagePackSerializerOptions.Standard.WithResolver(
+                            CompositeResolver.Create(GeneratedMessagePackResolver.Instance, StandardResolver.Instance)).WithCompression(MessagePackCompression.Lz4BlockArray));
                     }
                 }
             }

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using Xunit;
 
 namespace PY2HZ.Tests
@@ -16,6 +17,63 @@ namespace PY2HZ.Tests
         public void LoadsTheEmbeddedTable()
         {
             Assert.Equal(new[] { "zhōng", "zhòng" }, PinYin4HanZi.GetPinYinWithYinBiao("中"));
+        }
+
+        [Fact]
+        public async Task GetHanZi()
+        {
+            Assert.Contains("中", PinYin4HanZi.GetHanZi("zhong"));
+            Assert.Contains("中", await PinYin4HanZi.GetHanZiAsync("zhong"));
+        }
+
+        [Fact]
+        public async Task GetPinYinDataFromPinYin()
+        {
+            Assert.Contains(PinYin4HanZi.GetPinYinDataFromPinYin("zhong"), d => d.unicode == "4E2D");
+            Assert.Contains(await PinYin4HanZi.GetPinYinDataFromPinYinAsync("zhong"), d => d.unicode == "4E2D");
+        }
+
+        [Fact]
+        public async Task GetPinYinDataFromHanZi()
+        {
+            Assert.Contains("háng", PinYin4HanZi.GetPinYinDataFromHanZi("行").pinYin_YinDiao);
+            Assert.Contains("háng", (await PinYin4HanZi.GetPinYinDataFromHanZiAsync("行")).pinYin_YinDiao);
+        }
+
+        [Fact]
+        public async Task GetPinYinDataFromUnicode()
+        {
+            Assert.Equal("行", PinYin4HanZi.GetPinYinDataFromUnicode("884C").hanZi);
+            Assert.Equal("行", (await PinYin4HanZi.GetPinYinDataFromUnicodeAsync("884C")).hanZi);
+        }
+
+        [Fact]
+        public async Task GetPinYin()
+        {
+            Assert.Equal(new[] { "lv", "lu" }, PinYin4HanZi.GetPinYin("绿"));
+            Assert.Equal(new[] { "lv", "lu" }, await PinYin4HanZi.GetPinYinAsync("绿"));
+        }
+
+        [Fact]
+        public async Task GetPinYinWithYinBiao()
+        {
+            Assert.Equal(new[] { "lǜ", "lù" }, await PinYin4HanZi.GetPinYinWithYinBiaoAsync("绿"));
+        }
+
+        [Fact]
+        public async Task GetUnicode()
+        {
+            Assert.Equal("4E2D", PinYin4HanZi.GetUnicode("中"));
+            Assert.Equal("4E2D", await PinYin4HanZi.GetUnicodeAsync("中"));
+        }
+
+        [Fact]
+        public void DisposeThenANewOneAnswersAgain()
+        {
+            new PinYin4HanZi().Dispose();
+            Assert.Throws<System.NullReferenceException>(() => PinYin4HanZi.GetUnicode("中"));
+            using (new PinYin4HanZi())
+                Assert.Equal("4E2D", PinYin4HanZi.GetUnicode("中"));
         }
     }
 }

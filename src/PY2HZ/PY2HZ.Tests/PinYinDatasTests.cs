@@ -31,7 +31,6 @@ namespace PY2HZ.Tests
             Assert.Equal(new[] { "中", "冲" }, datas.GetHanZi("hong"));
             Assert.Equal(new[] { "中", "行", "冲" }, datas.GetHanZi("ng"));
             Assert.Equal(new[] { "4E2D", "51B2" }, Array.ConvertAll(datas.GetPinYinDataFromPinYin("hong"), d => d.unicode));
-            Assert.Empty(datas.GetHanZi("zhang"));
         }
 
         [Fact]

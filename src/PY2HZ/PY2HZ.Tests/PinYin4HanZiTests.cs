@@ -6,11 +6,13 @@ namespace PY2HZ.Tests
     /// <summary>
     /// 通过 PinYin4HanZi 和嵌入的真表; 表是静态字段, 故所有构造和释放都在这一个类中
     /// </summary>
-    public class PinYin4HanZiTests
+    public class PinYin4HanZiTests : System.IDisposable
     {
-        public PinYin4HanZiTests()
+        private readonly PinYin4HanZi table = new PinYin4HanZi();
+
+        public void Dispose()
         {
-            new PinYin4HanZi();
+            table.Dispose();
         }
 
         [Fact]
@@ -68,9 +70,13 @@ namespace PY2HZ.Tests
         }
 
         [Fact]
-        public void DisposeThenANewOneAnswersAgain()
+        public void DisposeReleasesWithTheLastInstanceThenANewOneAnswersAgain()
         {
-            new PinYin4HanZi().Dispose();
+            PinYin4HanZi other = new PinYin4HanZi();
+            other.Dispose();
+            other.Dispose();
+            Assert.Equal("4E2D", PinYin4HanZi.GetUnicode("中"));
+            table.Dispose();
             Assert.Throws<System.NullReferenceException>(() => PinYin4HanZi.GetUnicode("中"));
             using (new PinYin4HanZi())
                 Assert.Equal("4E2D", PinYin4HanZi.GetUnicode("中"));

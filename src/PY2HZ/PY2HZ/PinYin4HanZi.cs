@@ -5,6 +5,7 @@ using Cysharp.Threading.Tasks;
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 
 namespace PY2HZ
 {
@@ -15,6 +16,8 @@ namespace PY2HZ
     {
         private const string ResourceName = "PY2HZ.Resources.data.mpack";
         private static PinYinDatas datas;
+        private static int instances;
+        private bool disposed;
 
 
         public PinYin4HanZi()
@@ -41,6 +44,7 @@ namespace PY2HZ
             {
                 throw new InvalidOperationException("初始化拼音数据失败", e);
             }
+            Interlocked.Increment(ref instances);
             return;
         }
 
@@ -147,9 +151,16 @@ namespace PY2HZ
             return datas.GetUnicode(hanzi);
         }
 
+        /// <summary>
+        /// 最后一个实例释放时才释放数据
+        /// </summary>
         public void Dispose()
         {
-            datas = null;
+            if (disposed)
+                return;
+            disposed = true;
+            if (Interlocked.Decrement(ref instances) == 0)
+                datas = null;
         }
     }
 }

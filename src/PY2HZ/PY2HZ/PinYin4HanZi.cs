@@ -45,7 +45,6 @@ namespace PY2HZ
                 throw new InvalidOperationException("初始化拼音数据失败", e);
             }
             Interlocked.Increment(ref instances);
-            return;
         }
 
         public static String[] GetHanZi(String pinyin)

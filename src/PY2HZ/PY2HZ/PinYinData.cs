@@ -63,9 +63,9 @@ namespace PY2HZ
             hanZi.Clear();
             foreach (var item in pinYinDatas)
             {
-                foreach (var item2 in item.pinYin)
+                foreach (var reading in item.pinYin)
                 {
-                    if (item2.Contains(pinyin))
+                    if (reading.Contains(pinyin))
                     {
                         hanZi.Add(item.hanZi);
                         break;
@@ -83,9 +83,9 @@ namespace PY2HZ
             data.Clear();
             foreach (var item in pinYinDatas)
             {
-                foreach (var item2 in item.pinYin)
+                foreach (var reading in item.pinYin)
                 {
-                    if (item2.Contains(pinyin))
+                    if (reading.Contains(pinyin))
                     {
                         data.Add(item);
                         break;
@@ -132,9 +132,9 @@ namespace PY2HZ
             {
                 if (item.hanZi == hanzi)
                 {
-                    foreach (var item2 in item.pinYin)
+                    foreach (var reading in item.pinYin)
                     {
-                        pinYin.Add(item2);
+                        pinYin.Add(reading);
                     }
                 }
             }
@@ -150,9 +150,9 @@ namespace PY2HZ
             {
                 if (item.hanZi == hanzi)
                 {
-                    foreach (var item2 in item.pinYin_YinDiao)
+                    foreach (var reading in item.pinYin_YinDiao)
                     {
-                        pinYin.Add(item2);
+                        pinYin.Add(reading);
                     }
                 }
             }
